@@ -1,0 +1,62 @@
+/// <summary>
+/// Native netCDF entry points; each int result is a status code, zero meaning success.
+/// </summary>
+internal class Module1
+{
+    [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_close", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern int nc_close(int p0);
+
+    /// <summary>
+    /// Only valid after nc_enddef; p2 must hold one int per element, e.g. 12 for a 3 by 4 variable.
+    /// </summary>
+    [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_put_var_int", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int nc_put_var_int(int p0, int p1, int* p2);
+
+    [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_enddef", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern int nc_enddef(int p0);
+
+    /// <summary>
+    /// p4 points to p3 dimension ids; the new variable's id is written to p5.
+    /// </summary>
+    [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_def_var", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int nc_def_var(int p0, sbyte* p1, int p2, int p3, int* p4, int* p5);
+
+    [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_def_dim", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int nc_def_dim(int p0, sbyte* p1, uint p2, int* p3);
+
+    /// <summary>
+    /// Returns a native string pointer that must be converted, not freed.
+    /// </summary>
+    [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_strerror", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe sbyte* nc_strerror(int p0);
+
+    /// <summary>
+    /// p4 receives the file id all other calls take; the new file starts in define mode.
+    /// </summary>
+    [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc__create", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe int nc__create(sbyte* p0, int p1, uint p2, uint* p3, int* p4);
+
+    internal static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
+    {
+        // Must run before any form is created, since Windows Forms needs a single-threaded
+        // apartment.
+        System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
+        System.Windows.Forms.Application.Run((System.Windows.Forms.Form)new tst_netcdf.Form1());
+        int e = 0;
+        return e;
+    }
+}
