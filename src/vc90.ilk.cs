@@ -54,9 +54,26 @@ internal class Module1
     {
         // Must run before any form is created, since Windows Forms needs a single-threaded
         // apartment.
-        System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
+        if (System.Threading.Thread.CurrentThread.GetApartmentState() != System.Threading.ApartmentState.STA)
+        {
+            System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
+        }
         System.Windows.Forms.Application.Run((System.Windows.Forms.Form)new tst_netcdf.Form1());
         int e = 0;
         return e;
     }
+
+    [System.STAThread]
+    internal static unsafe int Main()
+    {
+        return WinMain(null, null, null, 1);
+    }
+}
+
+/// <summary>
+/// The Windows instance handle that WinMain takes; nothing reads it.
+/// </summary>
+internal struct HINSTANCE__
+{
+    public int unused;
 }
