@@ -6,33 +6,33 @@ internal class Module1
     [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_close", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern int nc_close(int p0);
+    public static extern int nc_close(int ncid);
 
     /// <summary>
-    /// Only valid after nc_enddef; p2 must hold one int per element, e.g. 12 for a 3 by 4 variable.
+    /// Only valid after nc_enddef; values must hold one int per element, e.g. 12 for a 3 by 4 variable.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_put_var_int", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int nc_put_var_int(int p0, int p1, int* p2);
+    public static extern unsafe int nc_put_var_int(int ncid, int varid, int* values);
 
     [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_enddef", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern int nc_enddef(int p0);
+    public static extern int nc_enddef(int ncid);
 
     /// <summary>
-    /// p4 points to p3 dimension ids; the new variable's id is written to p5.
+    /// dimids points to ndims dimension ids; the new variable's id is written to varid.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_def_var", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int nc_def_var(int p0, sbyte* p1, int p2, int p3, int* p4, int* p5);
+    public static extern unsafe int nc_def_var(int ncid, sbyte* name, int xtype, int ndims, int* dimids, int* varid);
 
     [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_def_dim", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int nc_def_dim(int p0, sbyte* p1, uint p2, int* p3);
+    public static extern unsafe int nc_def_dim(int ncid, sbyte* name, uint length, int* dimid);
 
     /// <summary>
     /// Returns a native string pointer that must be converted, not freed.
@@ -40,15 +40,15 @@ internal class Module1
     [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc_strerror", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* nc_strerror(int p0);
+    public static extern unsafe sbyte* nc_strerror(int status);
 
     /// <summary>
-    /// p4 receives the file id all other calls take; the new file starts in define mode.
+    /// ncid receives the file id all other calls take; the new file starts in define mode.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("netcdf.dll", EntryPoint = "nc__create", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int nc__create(sbyte* p0, int p1, uint p2, uint* p3, int* p4);
+    public static extern unsafe int nc__create(sbyte* path, int cmode, uint initialSize, uint* chunkSizeHint, int* ncid);
 
     internal static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
     {
