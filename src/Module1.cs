@@ -58,9 +58,8 @@ internal class Module1
         {
             System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
         }
-        System.Windows.Forms.Application.Run((System.Windows.Forms.Form)new tst_netcdf.Form1());
-        int e = 0;
-        return e;
+        System.Windows.Forms.Application.Run(new tst_netcdf.Form1());
+        return 0;
     }
 
     [System.STAThread]

@@ -17,7 +17,7 @@ namespace tst_netcdf
             this.InitializeComponent();
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             // components stays null because InitializeComponent never creates it.
             if (disposing && this.components != null)
